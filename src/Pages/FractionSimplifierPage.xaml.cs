@@ -163,6 +163,17 @@ namespace MathTools.Pages
                 return;
             }
 
+            // The zero-denominator and zero-numerator checks must run before SimplifyFraction
+            // is called; the zero-denominator check covers numerators of either sign. A zero
+            // numerator is shown as a bare "0" with no fraction line.
+            if (number2 == 0)
+            {
+                SimplifiedFractionAnswerNumerator.Text = "Can't Divide by 0";
+                SimplifiedFractionAnswerDenominator.Text = "";
+                Line.IsVisible = false;
+                return;
+            }
+
             // toAdd counts the negative inputs. The minus sign is shown only when exactly one is
             // negative, so -6/-4 becomes 3/2 and -6/4 becomes -3/2.
             if (number < 0)
@@ -172,16 +183,6 @@ namespace MathTools.Pages
             }
             else
             {
-                // The zero-denominator and zero-numerator checks must run before SimplifyFraction
-                // is called. A zero numerator is shown as a bare "0" with no fraction line.
-                if (number2 == 0)
-                {
-                    SimplifiedFractionAnswerNumerator.Text = "Can't Divide by 0";
-                    SimplifiedFractionAnswerDenominator.Text = "";
-                    Line.IsVisible = false;
-                    return;
-                }
-
                 if (number == 0)
                 {
                     Zero();
