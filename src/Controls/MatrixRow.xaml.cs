@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -8,8 +9,13 @@ namespace MathTools.Controls
     {
         public MatrixRow()
         {
-            // Loads the view's XAML, which sets no Content, so the row starts empty.
+            // Loads the view's XAML: an empty horizontal row, which its page fills with cells.
             InitializeComponent();
         }
+
+        /// <summary>
+        /// The cells of one row of a matrix, left to right.
+        /// </summary>
+        public IList<View> Cells => Row.Children;
     }
 }
