@@ -11,8 +11,7 @@ namespace MathTools.Tests
         {
             var screen = PhoneSteps.Start();
             screen.App.MainPage.Navigation.PushAsync(new CalculatorPage());
-            foreach (var command in new[] { "tap SimpleCalculator", "type FirstNumber 7", "type SecondNumber 2", "tap Divide", "tap CalculateButton" })
-                screen.Run(command);
+            screen.RunAll("tap SimpleCalculator", "type FirstNumber 7", "type SecondNumber 2", "tap Divide", "tap CalculateButton");
             Assert.Equal("Simple Calculator", screen.Page.Title);
             Assert.Equal("3.5", screen.Text("Answer"));
 
@@ -30,12 +29,10 @@ namespace MathTools.Tests
         {
             var screen = PhoneSteps.Start();
             screen.App.MainPage.Navigation.PushAsync(new MatricesPage());
-            foreach (var command in new[] { "tap MatrixMultiplication", "tap CalculateButton" })
-                screen.Run(command);
+            screen.RunAll("tap MatrixMultiplication", "tap CalculateButton");
             Assert.Equal("All four fields must be filled to continue.", screen.Text("Prompt"));
 
-            foreach (var command in new[] { "type FirstDemension1 2", "type SecondDemension1 3", "type SecondDemension2 2", "tap CalculateButton" })
-                screen.Run(command);
+            screen.RunAll("type FirstDemension1 2", "type SecondDemension1 3", "type SecondDemension2 2", "tap CalculateButton");
             Assert.Equal("Matrix Multiplication", screen.Page.Title);
             int[] numbers = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 };
             for (int i = 0; i < numbers.Length; i++)

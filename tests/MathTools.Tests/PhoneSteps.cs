@@ -17,7 +17,11 @@ namespace MathTools.Tests
     {
         public static Screen Start(params string[] commands)
         {
-            var screen = new Screen();
+            return new Screen().RunAll(commands);
+        }
+
+        public static Screen RunAll(this Screen screen, params string[] commands)
+        {
             foreach (var command in commands)
                 screen.Run(command);
             return screen;
