@@ -76,7 +76,7 @@ namespace MathTools
             // The leading slash makes this an absolute navigation that replaces MainPage and
             // clears the existing stack. Each segment is resolved by the name its page was
             // registered under in RegisterTypes.
-            NavigationService.NavigateAsync("/MainPage/NavigationPage/HomePage");
+            NavigationService.NavigateAsync("/NavigationPage/MainPage");
         }
     }
 }
