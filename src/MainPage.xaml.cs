@@ -1,4 +1,3 @@
-using MarcTron.Plugin.Controls;
 using System;
 using System.ComponentModel;
 using Xamarin.Forms;
@@ -15,7 +14,6 @@ namespace MathTools
             // InitializeComponent must run first: it creates the named buttons from the XAML, and
             // the handlers below would hit null fields without it.
             InitializeComponent();
-            MTAdView mTAdView = new MTAdView();
 
             Factors.Clicked += (s, e) => { Navigation.PushAsync(new FactorPage()); };
             Primes.Clicked += (s, e) => { Navigation.PushAsync(new PrimesPage()); };
