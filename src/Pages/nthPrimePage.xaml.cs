@@ -7,7 +7,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using MathTools.MathFunctions;
-using Numbers = MathTools.MathFunctions.Numbers;
 
 
 namespace MathTools.Pages {
@@ -199,25 +198,25 @@ namespace MathTools.Pages {
 		/// <param name="tries">The number of times this function has been called</param>
 		/// <returns>The request is asynchronus and will return eventually.</returns>
 		private async Task AssignNthPrime (string n, int tries) {
-			string getString = nthPrimeEntry.Text;
+			string entryText = nthPrimeEntry.Text;
 			// Up to five digits, at most 99999, is always computed on the device.
-			if (getString.Length <= 5) { // Small inputs.
-				await CalculateLocally (getString);
+			if (entryText.Length <= 5) { // Small inputs.
+				await CalculateLocally (entryText);
 				return;
 			}
 
-			IsBusy.IsRunning = true;
+			BusyIndicator.IsRunning = true;
 
 			// tries starts at 0, so four requests are made before falling back.
 			if (tries > 3) {
-				IsBusy.IsRunning = false;
+				BusyIndicator.IsRunning = false;
 				InfoLabel.Text = "Could not connect to server, calculating locally";
 				// Only inputs of up to eight digits may be computed locally.
-				if (getString.Length > 8) {
+				if (entryText.Length > 8) {
 					InfoLabel.Text = "Could not connect to server, number is too large to calculate locally";
 					return;
 				}
-				await CalculateLocally (getString);
+				await CalculateLocally (entryText);
 				return;
 			}
 
@@ -225,7 +224,7 @@ namespace MathTools.Pages {
 				string answer = await HttpClient.GetStringAsync ("http://primes.example:3001/nthprime?n=" + n);
 				InfoLabel.Text = "";
 				nthPrimeLabel.Text = answer; // We did it.
-				IsBusy.IsRunning = false;
+				BusyIndicator.IsRunning = false;
 			} catch (Exception x) {
 				Console.WriteLine (x);
 				await AssignNthPrime (n, tries + 1); // Try again
