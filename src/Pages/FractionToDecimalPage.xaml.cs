@@ -85,49 +85,49 @@ namespace MathTools.Pages
         private void Button_Clicked(object sender, EventArgs e)
         {
             // Takes input from the entry fields
-            String num1 = FractionNumerator.Text;
-            String num2 = FractionDenominator.Text;
+            String numeratorText = FractionNumerator.Text;
+            String denominatorText = FractionDenominator.Text;
 
             // Converts the input from a string to an int
-            int num3 = Numbers.toInt(num1);
-            int num4 = Numbers.toInt(num2);
+            int numerator = Numbers.toInt(numeratorText);
+            int denominator = Numbers.toInt(denominatorText);
 
             // Checks if the user inputs are valid
-            if (num1 == null || num2 == null)
+            if (numeratorText == null || denominatorText == null)
             {
                 InvalidInput();
             }
-            else if (num4 == 0)
+            else if (denominator == 0)
             {
                 DivideByZero();
             }
-            else if (num3 == -1 && String.Compare(num1, "-1", true) != 0)
+            else if (numerator == -1 && String.Compare(numeratorText, "-1", true) != 0)
             {
                 InvalidInput();
             }
-            else if (num3 == -2 && String.Compare(num1, "-2", true) != 0)
+            else if (numerator == -2 && String.Compare(numeratorText, "-2", true) != 0)
             {
                 InvalidInput();
             }
-            else if (num3 == -3 && String.Compare(num1, "-3", true) != 0)
+            else if (numerator == -3 && String.Compare(numeratorText, "-3", true) != 0)
             {
                 InvalidInput();
             }
-            else if (num4 == -1 && String.Compare(num2, "-1", true) != 0)
+            else if (denominator == -1 && String.Compare(denominatorText, "-1", true) != 0)
             {
                 InvalidInput();
             }
-            else if (num4 == -2 && String.Compare(num2, "-2", true) != 0)
+            else if (denominator == -2 && String.Compare(denominatorText, "-2", true) != 0)
             {
                 InvalidInput();
             }
-            else if (num4 == -3 && String.Compare(num2, "-3", true) != 0)
+            else if (denominator == -3 && String.Compare(denominatorText, "-3", true) != 0)
             {
                 InvalidInput();
             }
             else
             {
-                double solution = Fraction.FractionToDecimal(num3, num4);
+                double solution = Fraction.FractionToDecimal(numerator, denominator);
                 // This shows up to seven decimals and drops trailing zeros, so 1/4 shows 0.25 and
                 // 1/3 shows 0.3333333.
                 DecimalAnswer.Text = string.Format("{0:0.#######}", solution);
