@@ -94,7 +94,7 @@ namespace MathTools.Pages
         }
         #endregion
 
-        #region InvalidAnswer
+        #region InvalidInput
         /// <summary>
         /// Shows the error text in the numerator label and hides the fraction line.
         /// </summary>
@@ -120,44 +120,44 @@ namespace MathTools.Pages
         #region BasicOperations
         private void SimplifyFractionButton_Clicked(System.Object sender, EventArgs e)
         {
-            string Answer = SimplifyFractionNumerator.Text;
-            string Answer2 = SimplifyFractionDenominator.Text;
+            string numeratorText = SimplifyFractionNumerator.Text;
+            string denominatorText = SimplifyFractionDenominator.Text;
 
-            int number = Numbers.toInt(Answer);
-            int number2 = Numbers.toInt(Answer2);
+            int numerator = Numbers.toInt(numeratorText);
+            int denominator = Numbers.toInt(denominatorText);
 
-            int toAdd = 0;
+            int negatives = 0;
 
             // Numbers.toInt results of -1, -2 and -3 count as invalid input unless the typed text
             // is literally that number, so a real "-2" still passes. Comparing the text is the
             // only way to tell the two apart.
-            if (number == -1 && string.Compare(Answer, "-1", true) != 0)
+            if (numerator == -1 && string.Compare(numeratorText, "-1", true) != 0)
             {
                 InvalidInput();
                 return;
             }
-            if (number == -2 && string.Compare(Answer, "-2", true) != 0)
+            if (numerator == -2 && string.Compare(numeratorText, "-2", true) != 0)
             {
                 InvalidInput();
                 return;
             }
-            if (number == -3 && string.Compare(Answer, "-3", true) != 0)
+            if (numerator == -3 && string.Compare(numeratorText, "-3", true) != 0)
             {
                 InvalidInput();
                 return;
             }
 
-            if (number2 == -1 && string.Compare(Answer2, "-1", true) != 0)
+            if (denominator == -1 && string.Compare(denominatorText, "-1", true) != 0)
             {
                 InvalidInput();
                 return;
             }
-            if (number2 == -2 && string.Compare(Answer2, "-2", true) != 0)
+            if (denominator == -2 && string.Compare(denominatorText, "-2", true) != 0)
             {
                 InvalidInput();
                 return;
             }
-            if (number2 == -3 && string.Compare(Answer2, "-3", true) != 0)
+            if (denominator == -3 && string.Compare(denominatorText, "-3", true) != 0)
             {
                 InvalidInput();
                 return;
@@ -166,7 +166,7 @@ namespace MathTools.Pages
             // The zero-denominator and zero-numerator checks must run before SimplifyFraction
             // is called; the zero-denominator check covers numerators of either sign. A zero
             // numerator is shown as a bare "0" with no fraction line.
-            if (number2 == 0)
+            if (denominator == 0)
             {
                 SimplifiedFractionAnswerNumerator.Text = "Can't Divide by 0";
                 SimplifiedFractionAnswerDenominator.Text = "";
@@ -174,65 +174,65 @@ namespace MathTools.Pages
                 return;
             }
 
-            // toAdd counts the negative inputs. The minus sign is shown only when exactly one is
-            // negative, so -6/-4 becomes 3/2 and -6/4 becomes -3/2.
-            if (number < 0)
+            // negatives counts the negative inputs. The minus sign is shown only when exactly one
+            // is negative, so -6/-4 becomes 3/2 and -6/4 becomes -3/2.
+            if (numerator < 0)
             {
-                number = number * -1;
-                toAdd++;
+                numerator = numerator * -1;
+                negatives++;
             }
             else
             {
-                if (number == 0)
+                if (numerator == 0)
                 {
                     Zero();
                     return;
                 }
             }
 
-            if (number2 < 0)
+            if (denominator < 0)
             {
-                number2 = number2 * -1;
-                toAdd++;
+                denominator = denominator * -1;
+                negatives++;
             }
 
-            if (number == -1 && string.Compare(Answer, "-1", true) != 0)
+            if (numerator == -1 && string.Compare(numeratorText, "-1", true) != 0)
             {
                 InvalidInput();
                 return;
             }
-            if (number == -2 && string.Compare(Answer, "-2", true) != 0)
+            if (numerator == -2 && string.Compare(numeratorText, "-2", true) != 0)
             {
                 InvalidInput();
                 return;
             }
-            if (number == -3 && string.Compare(Answer, "-3", true) != 0)
-            {
-                InvalidInput();
-                return;
-            }
-
-            if (number2 == -1 && string.Compare(Answer2, "-1", true) != 0)
-            {
-                InvalidInput();
-                return;
-            }
-            if (number2 == -2 && string.Compare(Answer2, "-2", true) != 0)
-            {
-                InvalidInput();
-                return;
-            }
-            if (number2 == -3 && string.Compare(Answer2, "-3", true) != 0)
+            if (numerator == -3 && string.Compare(numeratorText, "-3", true) != 0)
             {
                 InvalidInput();
                 return;
             }
 
-            List<long> Answers = Fraction.SimplifyFraction(number, number2);
+            if (denominator == -1 && string.Compare(denominatorText, "-1", true) != 0)
+            {
+                InvalidInput();
+                return;
+            }
+            if (denominator == -2 && string.Compare(denominatorText, "-2", true) != 0)
+            {
+                InvalidInput();
+                return;
+            }
+            if (denominator == -3 && string.Compare(denominatorText, "-3", true) != 0)
+            {
+                InvalidInput();
+                return;
+            }
+
+            List<long> Answers = Fraction.SimplifyFraction(numerator, denominator);
 
             // SimplifyFraction gets both values as non-negative, so the sign is added back only
             // here.
-            if (toAdd == 1)
+            if (negatives == 1)
             {
                 SimplifiedFractionAnswerNumerator.Text = "-" + Answers[0];
             }
