@@ -156,85 +156,85 @@ namespace MathTools.Pages
 
 		void CalculateButtonClicked(Object sender, EventArgs e)
 		{
-			string a, b, c, d;
+			string n1Text, n2Text, d1Text, d2Text;
 			int n1, n2, d1, d2;
 
-			a = FirstFractionNumerator.Text;
-			b = SecondFractionNumerator.Text;
-			c = FirstFractionDenominator.Text;
-			d = SecondFractionDenominator.Text;
-			n1 = MathTools.MathFunctions.Numbers.toInt(a);
-			n2 = MathTools.MathFunctions.Numbers.toInt(b);
-			d1 = MathTools.MathFunctions.Numbers.toInt(c);
-			d2 = MathTools.MathFunctions.Numbers.toInt(d);
+			n1Text = FirstFractionNumerator.Text;
+			n2Text = SecondFractionNumerator.Text;
+			d1Text = FirstFractionDenominator.Text;
+			d2Text = SecondFractionDenominator.Text;
+			n1 = MathTools.MathFunctions.Numbers.toInt(n1Text);
+			n2 = MathTools.MathFunctions.Numbers.toInt(n2Text);
+			d1 = MathTools.MathFunctions.Numbers.toInt(d1Text);
+			d2 = MathTools.MathFunctions.Numbers.toInt(d2Text);
 
 			// A field never edited has null Text, so this rejects blank fields; empty strings are
 			// left to toInt's failure codes.
-			if (a == null || b == null || c == null || d == null)
+			if (n1Text == null || n2Text == null || d1Text == null || d2Text == null)
 			{
 				InvalidInput();
 				return;
 			}
 			// toInt evidently returns -1, -2 or -3 as failure codes, so these values count as
 			// errors unless the text literally is that number; a typed "-2" still passes.
-			if (n1 == -1 && String.Compare(a, "-1", true) != 0)
+			if (n1 == -1 && String.Compare(n1Text, "-1", true) != 0)
 			{
 				InvalidInput();
 				return;
 			}
-			if (n1 == -2 && String.Compare(a, "-2", true) != 0) {
+			if (n1 == -2 && String.Compare(n1Text, "-2", true) != 0) {
 				InvalidInput();
 				return;
 			}
-			if (n1 == -3 && String.Compare(a, "-3", true) != 0)
-			{
-				InvalidInput();
-				return;
-			}
-
-			if (n2 == -1 && String.Compare(b, "-1", true) != 0)
-			{
-				InvalidInput();
-				return;
-			}
-			if (n2 == -2 && String.Compare(b, "-2", true) != 0)
-			{
-				InvalidInput();
-				return;
-			}
-			if (n2 == -3 && String.Compare(b, "-3", true) != 0)
+			if (n1 == -3 && String.Compare(n1Text, "-3", true) != 0)
 			{
 				InvalidInput();
 				return;
 			}
 
-			if (d1 == -1 && String.Compare(c, "-1", true) != 0)
+			if (n2 == -1 && String.Compare(n2Text, "-1", true) != 0)
 			{
 				InvalidInput();
 				return;
 			}
-			if (d1 == -2 && String.Compare(c, "-2", true) != 0)
+			if (n2 == -2 && String.Compare(n2Text, "-2", true) != 0)
 			{
 				InvalidInput();
 				return;
 			}
-			if (d1 == -3 && String.Compare(c, "-3", true) != 0)
+			if (n2 == -3 && String.Compare(n2Text, "-3", true) != 0)
 			{
 				InvalidInput();
 				return;
 			}
 
-			if (d2 == -1 && String.Compare(d, "-1", true) != 0)
+			if (d1 == -1 && String.Compare(d1Text, "-1", true) != 0)
 			{
 				InvalidInput();
 				return;
 			}
-			if (d2 == -2 && String.Compare(d, "-2", true) != 0)
+			if (d1 == -2 && String.Compare(d1Text, "-2", true) != 0)
 			{
 				InvalidInput();
 				return;
 			}
-			if (d2 == -3 && String.Compare(d, "-3", true) != 0)
+			if (d1 == -3 && String.Compare(d1Text, "-3", true) != 0)
+			{
+				InvalidInput();
+				return;
+			}
+
+			if (d2 == -1 && String.Compare(d2Text, "-1", true) != 0)
+			{
+				InvalidInput();
+				return;
+			}
+			if (d2 == -2 && String.Compare(d2Text, "-2", true) != 0)
+			{
+				InvalidInput();
+				return;
+			}
+			if (d2 == -3 && String.Compare(d2Text, "-3", true) != 0)
 			{
 				InvalidInput();
 				return;
