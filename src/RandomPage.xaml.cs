@@ -114,10 +114,9 @@ namespace MathTools
             }
             else
             {
-                Random random = new Random();
                 // The upper bound of Random.Next is exclusive, so 1 is added to include Num2; for
                 // limits 3 and 7 the result is 3 to 7.
-                RandomNumberLabel.Text = (random.Next(Num1, Num2 + 1)).ToString();
+                RandomNumberLabel.Text = new Random().Next(Num1, Num2 + 1).ToString();
             }
         }
         protected override void OnAppearing()

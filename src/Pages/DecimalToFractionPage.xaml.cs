@@ -144,7 +144,7 @@ namespace MathTools.Pages
 		{
 			// The numerator may be negative while decimalNumber is the magnitude, so Abs compares
 			// like with like.
-			double fractionNumber = Math.Abs((double)fraction[0]) / ((double)fraction[1]);
+			double fractionNumber = Math.Abs((double)fraction[0]) / fraction[1];
 
 			// The smaller value is divided by the larger, so the result never exceeds 100; 0.333
 			// against 1/3 gives 99.9.

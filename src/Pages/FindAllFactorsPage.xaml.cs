@@ -96,10 +96,8 @@ namespace MathTools.Pages
             }
             else
             {
-                List<ulong> primeFactors = new List<ulong>();
-                List<ulong> factors = new List<ulong>();
-
-                primeFactors = PrimesAndFactors.PrimeFactorizeEfficiently(n);
+                List<ulong> primeFactors = PrimesAndFactors.PrimeFactorizeEfficiently(n);
+                List<ulong> factors;
 
                 if (PrimesAndFactors.Average(primeFactors) > 7)
                     factors = PrimesAndFactors.GetFactorsFromPrimeFactors(primeFactors);

@@ -105,7 +105,7 @@ namespace MathTools.Pages {
 			// Polls until done or cancelled; amount 10000, end 70000 and Count 40000 give 0.5.
 			while(PrimesAndFactors.Primes.Count < end && !PrimesAndFactors.Cancelled)
 			Device.BeginInvokeOnMainThread (
-					() => Progress.Progress = ((double) (PrimesAndFactors.Primes.Count - amount))/((double)(end - amount)));
+					() => Progress.Progress = (PrimesAndFactors.Primes.Count - amount)/((double)(end - amount)));
 			return true;
 		}
 		List<int> FindNPrimes(int n)

@@ -67,7 +67,7 @@ namespace MathTools.Pages
             }
             // Sizing the array by distinct primes assumes equal factors arrive next to each other,
             // as in a sorted list. Then each run of equal values fills exactly one slot.
-            int numberOfPrimeFactorsDistinct = primeFactors.Distinct().ToList().Count;
+            int numberOfPrimeFactorsDistinct = primeFactors.Distinct().Count();
 
             primeFactorsStrings = new string[numberOfPrimeFactorsDistinct];
 
