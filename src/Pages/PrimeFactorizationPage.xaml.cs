@@ -119,14 +119,14 @@ namespace MathTools.Pages
         }
         public void ButtonClicked(object sender, EventArgs e)
         {
-            ulong number = Numbers.toULong(NumberToPrimeFactorize.Text);
+            ulong n = Numbers.toULong(NumberToPrimeFactorize.Text);
             // Zero cannot be factorized, so it shows the prompt instead.
-            if (number < 1)
+            if (n < 1)
             {
                 InvalidInput();
                 return;
             }
-            List<ulong> primeFactors = PrimesAndFactors.PrimeFactorizeEfficiently(number);
+            List<ulong> primeFactors = PrimesAndFactors.PrimeFactorizeEfficiently(n);
             if (primeFactors.Count > 0)
             {
                 ToDisplay(primeFactors);
